@@ -25,7 +25,7 @@ namespace FinalProject
             // and (1,10).
             priRec.setCorners(new Vector3(at.X - (armWidth / 2), at.Y - armHeight, 0), new Vector3((at.X + (armWidth / 2)), at.Y, 0));
             priRec.setFlatColor(color);
-            priRec.setShadeMode(eShadeMode.FACET);
+            priRec.setShadeMode(eShadeMode.FLAT);
             pList.append(priRec);
 
             this.setPrimitive(pList);

@@ -58,7 +58,7 @@ namespace FinalProject
 
             BoatHull.setCorners(BottomLeftRec, TopRightRec);
             BoatHull.setFlatColor(sharkColor);
-            BoatHull.setShadeMode(eShadeMode.Flat);
+            BoatHull.setShadeMode(eShadeMode.FLAT);
             pList.append(BoatHull);
 
             UWB_PrimitiveTriangle primitive1 = new UWB_PrimitiveTriangle();
@@ -67,14 +67,14 @@ namespace FinalProject
             primitive1.setBottomRightPoint(rightTriPoint.X, rightTriPoint.Y, rightTriPoint.Z);
             primitive1.setTopPoint(RightOfTri.X, RightOfTri.Y, RightOfTri.Z);
             primitive1.setFlatColor(sharkColor);
-            primitive1.setShadeMode(eShadeMode.Flat);
+            primitive1.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive1);
 
             UWB_PrimitiveRectangle primitive2 = new UWB_PrimitiveRectangle();
 
             primitive2.setCorners(BottomLeftRedRec, topOfWhiteRec);
             primitive2.setFlatColor(sharkColor);
-            primitive2.setShadeMode(eShadeMode.Flat);
+            primitive2.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive2);
 
             UWB_PrimitiveTriangle primitive3 = new UWB_PrimitiveTriangle();
@@ -83,7 +83,7 @@ namespace FinalProject
             primitive3.setBottomRightPoint(LeftOfTriPoint.X, LeftOfTriPoint.Y, LeftOfTriPoint.Z);
             primitive3.setTopPoint(topOfWhiteRec.X, topOfWhiteRec.Y, topOfWhiteRec.Z);
             primitive3.setFlatColor(pectoralFinColor);
-            primitive3.setShadeMode(eShadeMode.Flat);
+            primitive3.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive3);
 
             UWB_PrimitiveRectangle primitive4 = new UWB_PrimitiveRectangle();
@@ -93,7 +93,7 @@ namespace FinalProject
             primitive4.setCorners(new Vector3(BottomLeftRedRec.X + BoatLength * 0.05f, BottomLeftRedRec.Y + BoatLength * 0.05f, 0), 
                 new Vector3(LeftOfTri.X, topOfWhiteRec.Y - BoatLength * 0.05f, 0));
             primitive4.setFlatColor(eyeBallColor);
-            primitive4.setShadeMode(eShadeMode.Flat);
+            primitive4.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive4);
 
             setPrimitive(pList);

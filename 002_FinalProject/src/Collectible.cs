@@ -4,20 +4,6 @@ using UWBGL_XNA_Lib13;
 
 namespace FinalProject
 {
-    /// <summary> 
-    /// describies the condition of an collectible, in order of best to worst
-    /// </summary>
-    public enum eCollectibleCondition
-    {
-        /// <summary>
-        /// Order matters: lower values mean better condition.
-        /// </summary>
-        MINT,                   
-        GOOD_CONDITION,
-        FAIR_CONDITION,
-        POOR_CONDITION
-    };
-
     public class Collectible : Item
     {   
         public int Level {get; set; }
@@ -25,7 +11,7 @@ namespace FinalProject
 
 
         /// <summary>
-        /// Needed by XmlSerializer; Level is then 0 and Condition is MINT.
+        /// Needed by XmlSerializer; Level is then 0 and Condition is Mint.
         /// </summary>
         public Collectible() { }
 

@@ -37,7 +37,7 @@ namespace FinalProject
             flipper.setBottomRightPoint(brPos.X, brPos.Y, brPos.Z);
             flipper.setTopPoint(topPos.X, topPos.Y, topPos.Z);
             flipper.setFlatColor(flipperColor);
-            flipper.setShadeMode(eShadeMode.eFlatShade);
+            flipper.setShadeMode(eShadeMode.FLAT);
 
             primitives.append(flipper);
             this.setPrimitive(primitives);

@@ -40,7 +40,7 @@ namespace FinalProject
             primitive0.setTextureScale(1.45f);
             primitive0.enableTexturing(true);
             primitive0.useTextureAspectRatio(true);
-            primitive0.setShadeMode(eShadeMode.Flat);
+            primitive0.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive0);
 
             setPrimitive(pList);

@@ -35,7 +35,7 @@ namespace FinalProject
             c.setTextureFileName("human_skin");
             c.setTextureScale(1.33f);
             c.enableTexturing(true);
-            c.setShadeMode(eShadeMode.FlatColor);
+            c.setShadeMode(eShadeMode.FLAT);
 
             primitives.append(c);
 

@@ -70,7 +70,7 @@ namespace FinalProject
       mWon = false;
 
       // attach the hero object to object hierarchy
-      this.mObjType = SceneObject.eSceneObjectType.Hero;
+      this.mObjType = eSceneObjectType.Hero;
       Vector3 armPos = location;
       Vector3 legPos = location;
       Vector3 headPos = location;

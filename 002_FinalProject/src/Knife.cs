@@ -52,14 +52,14 @@ namespace FinalProject
             UWB_PrimitiveRectangle handleRect = new UWB_PrimitiveRectangle();
             handleRect.setCorners(hsl, her);
             handleRect.setFlatColor(handle);
-            handleRect.setShadeMode(eShadeMode.FlatColor);
+            handleRect.setShadeMode(eShadeMode.FLAT);
             primitives.append(handleRect);
 
             UWB_PrimitiveRectangle bladeRect = new UWB_PrimitiveRectangle();
             bladeRect.setCorners(bsl, ber);
             // The crossguard uses the handle colour, so only the triangle shows as silver.
             bladeRect.setFlatColor(handle);
-            bladeRect.setShadeMode(eShadeMode.FlatColor);
+            bladeRect.setShadeMode(eShadeMode.FLAT);
             primitives.append(bladeRect);
 
             UWB_PrimitiveTriangle t = new UWB_PrimitiveTriangle();
@@ -67,7 +67,7 @@ namespace FinalProject
             t.setBottomRightPoint(br.X, br.Y, br.Z);
             t.setTopPoint(bg.X, bg.Y, bg.Z);
             t.setFlatColor(blade);
-            t.setShadeMode(eShadeMode.FlatColor);
+            t.setShadeMode(eShadeMode.FLAT);
             primitives.append(t);
 
             setPrimitive(primitives);

@@ -25,7 +25,7 @@ namespace FinalProject
             // (10,0), width 2, height 4 gives corners (8,-2) and (10,2).
             rectangle.setCorners(new Vector3(at.X - legWidth, at.Y - legHeight / 2, 0), new Vector3(at.X, at.Y + legHeight / 2, 0));
             rectangle.setFlatColor(legColor);
-            rectangle.setShadeMode(eShadeMode.eFlatShade);
+            rectangle.setShadeMode(eShadeMode.FLAT);
             primitives.append(rectangle);
 
             this.setPrimitive(primitives);

@@ -962,9 +962,9 @@ namespace FinalProject
         private void RandomlyGenerateShark()
         {
             // Spawning is gated by the clock's tick count: a spawn is tried when Ticks is
-            // divisible by 37 on Normal, with at most 3 sharks, or by 13 on Hard, with at most 8.
+            // divisible by 37 on Easy, with at most 3 sharks, or by 13 on Hard, with at most 8.
             // Other difficulties never spawn sharks.
-            if (mGameDifficulty == eGameDifficulty.Normal)
+            if (mGameDifficulty == eGameDifficulty.Easy)
             {
                 DateTime dt = DateTime.Now;
                 if ((dt.Ticks%37 == 0) && (numSharksInWorld() <3 ))
@@ -1031,12 +1031,12 @@ namespace FinalProject
                 Vector3 reactionVector = Vector3.Zero;
                 float distance = Vector3.Distance(heroBox.getCenter(), sharkBox.getCenter());
 
-                // A shark that would overlap the hero is dropped. On Normal it must also be more
+                // A shark that would overlap the hero is dropped. On Easy it must also be more
                 // than 70 units from the hero's center; Hard has no distance limit.
                 if (!sharkBox.intersects(heroBox, ref reactionVector))
                 {
                     //on easy mode
-                    if (mGameDifficulty == eGameDifficulty.Normal && distance > 70)
+                    if (mGameDifficulty == eGameDifficulty.Easy && distance > 70)
                     {
                         addToScene(generatedShark);
                         mWorldObjects.Add(generatedShark);

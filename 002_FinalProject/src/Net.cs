@@ -37,7 +37,7 @@ namespace FinalProject
             // = 0 the net spans x -5..5.
             primitive.setCorners(new Vector3(at.X - (netWidth / 2), at.Y - netLength, 0), new Vector3(at.X + (netWidth / 2), at.Y, 0));
             primitive.setFlatColor(netColor);
-            primitive.setShadeMode(eShadeMode.Flat);
+            primitive.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive);
 
             setPrimitive(pList);

@@ -45,7 +45,7 @@ namespace FinalProject
             primitive.setBottomRightPoint(pectoralFinRight.X, pectoralFinRight.Y, pectoralFinRight.Z);
             primitive.setTopPoint(pectoralFinBottomPoint.X, pectoralFinBottomPoint.Y, pectoralFinBottomPoint.Z);
             primitive.setFlatColor(color);
-            primitive.setShadeMode(eShadeMode.Flat);
+            primitive.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive);
 
             setPrimitive(pList);

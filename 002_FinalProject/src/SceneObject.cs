@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UWBGL_XNA_Lib13;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
 using FensaLix;
 using System.Xml.Serialization;
 

@@ -75,7 +75,7 @@ namespace FinalProject
             primitive0.setBottomRightPoint(sharkHead.X, sharkHead.Y, sharkHead.Z);
             primitive0.setTopPoint(sharkSideOfBody.X, sharkSideOfBody.Y, sharkSideOfBody.Z);
             primitive0.setFlatColor(sharkColor);
-            primitive0.setShadeMode(eShadeMode.Flat);
+            primitive0.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive0);
 
             // SECOND SHAPE
@@ -86,7 +86,7 @@ namespace FinalProject
             primitive1.setBottomRightPoint(sharkTail.X, sharkTail.Y, sharkTail.Z);
             primitive1.setTopPoint(sharkSideOfBody.X, sharkSideOfBody.Y, sharkSideOfBody.Z);
             primitive1.setFlatColor(sharkColor);
-            primitive1.setShadeMode(eShadeMode.Flat);
+            primitive1.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive1);
 
             // THIRD SHAPE
@@ -97,7 +97,7 @@ namespace FinalProject
             primitive2.setBottomRightPoint(topTailFin.X, topTailFin.Y, topTailFin.Z);
             primitive2.setTopPoint(bottomTailFin.X, bottomTailFin.Y, bottomTailFin.Z);
             primitive2.setFlatColor(sharkColor);
-            primitive2.setShadeMode(eShadeMode.Flat);
+            primitive2.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive2);
 
             // FOURTH SHAPE
@@ -108,7 +108,7 @@ namespace FinalProject
             primitive3.setBottomRightPoint(rightFrontalFin.X, rightFrontalFin.Y, rightFrontalFin.Z);
             primitive3.setTopPoint(topFrontalFin.X, topFrontalFin.Y, topFrontalFin.Z);
             primitive3.setFlatColor(sharkColor);
-            primitive3.setShadeMode(eShadeMode.Flat);
+            primitive3.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive3);
 
             // FIFTH SHAPE
@@ -118,7 +118,7 @@ namespace FinalProject
             primitive4.setCenter(middleOfEyeBall);
             primitive4.setRadius(eyeBallSize);
             primitive4.setFlatColor(new Color(0, 0, 0));
-            primitive4.setShadeMode(eShadeMode.Flat);
+            primitive4.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive4);
 
             // SIXTH SHAPE
@@ -129,7 +129,7 @@ namespace FinalProject
             primitive5.setBottomRightPoint(rightTeeth.X, rightTeeth.Y, rightTeeth.Z);
             primitive5.setTopPoint(bottomTeeth.X, bottomTeeth.Y, bottomTeeth.Z);
             primitive5.setFlatColor(eyeBallColor);
-            primitive5.setShadeMode(eShadeMode.Flat);
+            primitive5.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive5);
 
             setPrimitive(pList);

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
 using UWBGL_XNA_Lib13;
 using FensaLix;
 using FinalProject.Properties;
@@ -70,20 +69,20 @@ namespace FinalProject
             UWB_PrimitiveRectangle gunBase = new UWB_PrimitiveRectangle();
             gunBase.setCorners(nw, se);
             gunBase.setFlatColor(black);
-            gunBase.setShadeMode(eShadeMode.Flat);
+            gunBase.setShadeMode(eShadeMode.FLAT);
             list.append(gunBase);
 
             UWB_PrimitiveRectangle gunCylinder = new UWB_PrimitiveRectangle();
             gunCylinder.setCorners(nw2, se2);
             gunCylinder.setFlatColor(gunMetalColor );
-            gunCylinder.setShadeMode(eShadeMode.Flat);
+            gunCylinder.setShadeMode(eShadeMode.FLAT);
             list.append(gunCylinder);
 
             
             UWB_PrimitiveRectangle gunHandle = new UWB_PrimitiveRectangle();
             gunHandle.setCorners(nw3, se3);
             gunHandle.setFlatColor(black);
-            gunHandle.setShadeMode(eShadeMode.Flat);
+            gunHandle.setShadeMode(eShadeMode.FLAT);
             list.append(gunHandle);
            
 

@@ -27,7 +27,7 @@ namespace FinalProject
             UWB_PrimitiveRectangle rectTorso = new UWB_PrimitiveRectangle();
             rectTorso.define(at, torsoWidth, torsoHeight);
             rectTorso.setFlatColor(debugGray);
-            rectTorso.setShadeMode(eShadeMode.eFLAT);
+            rectTorso.setShadeMode(eShadeMode.FLAT);
             torso.append(rectTorso);
             
             setPrimitive(torso);

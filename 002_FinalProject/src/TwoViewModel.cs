@@ -232,10 +232,10 @@ namespace FinalProject
             eLevelofDetail lod = mDrawHelper.getLod();
             mDrawHelper.initializeModelTransform();
             mDrawHelper.pushModelTransform();
-            mDrawHelper.setFillMode(eFillMode.eSOLID);
+            mDrawHelper.setFillMode(eFillMode.SOLID);
             mDrawHelper.setColor1(Color.Red);
             mDrawHelper.setColor2(Color.Red);
-            mDrawHelper.setShadeMode(eShadeMode.eFLAT);
+            mDrawHelper.setShadeMode(eShadeMode.FLAT);
             mZoomInBox.draw(mDrawHelper);
             mDrawHelper.popModelTransform();
         }

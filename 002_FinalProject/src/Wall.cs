@@ -145,7 +145,7 @@ namespace FinalProject
             Vector3 maxPoint = getMaxPoint(orientation);
             wallRectangle.setCorners(mMin, maxPoint);
             wallRectangle.setFlatColor(color);
-            wallRectangle.setShadeMode(eShadeMode.FlatColor);
+            wallRectangle.setShadeMode(eShadeMode.FLAT);
 
             // Any texture value without a case keeps only the flat colour and file name unset,
             // though texturing is still enabled below.

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace FinalProject.Windows
@@ -50,6 +51,31 @@ namespace FinalProject.Windows
                     table.ColumnStyles.Add(new ColumnStyle());
                 }
             }
+        }
+
+        /// <summary>
+        /// Lays the window out as one row of item buttons above a Done button that closes it, and
+        /// returns the row's table for updateTable to fill.
+        /// </summary>
+        protected TableLayoutPanel createItemTable()
+        {
+            TableLayoutPanel table = new TableLayoutPanel();
+            table.Location = new Point(12, 12);
+            table.Size = new Size(510, 56);
+            table.AutoScroll = true;
+
+            Button done = new Button();
+            done.Text = "Done";
+            done.Location = new Point(447, 76);
+            done.Click += (sender, e) => Close();
+
+            ClientSize = new Size(534, 111);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Controls.Add(table);
+            Controls.Add(done);
+            return table;
         }
 
         /// <summary>

@@ -1124,8 +1124,16 @@ namespace FinalProject
             return mBackDrop;
         }
 
+        /// <summary>
+        /// Adds the level's walls to a freshly loaded game.
+        /// </summary>
         public void tempAddToLevel()
         {
+            foreach (SceneObject wall in buildWallsForLevel())
+            {
+                mWorldObjects.Add(wall);
+                addToScene(wall);
+            }
         }
 
         /// <summary>

@@ -131,6 +131,9 @@ namespace FinalProject
                 else
                     mModel.GameDifficulty = eGameDifficulty.Easy;
 
+                // The loaded game is held while the story is read, so no air or dive time is
+                // spent behind the box.
+                pause();
                 MessageBox.Show(mModel.getStory()); // Show the story for the game
             }
             play();

@@ -721,12 +721,12 @@ namespace FinalProject
           newVelocity.Y *= -1;
       }
       // At the top, upward speed is only damped and never reversed, so the hero slows at the
-      // surface instead of bouncing down.
+      // surface instead of bouncing down; past the top the drag stops at zero.
       if (heroMax_Y >= waterBounds.getMax().Y && newVelocity.Y > 0)
       {
         float waterdTop = waterBounds.getMax().Y;
         float posRatio = heroMax_Y / waterdTop;
-        float drag = N_Math.fitToRange(posRatio, Normal_DragFactor, 0);
+        float drag = Math.Max(0f, N_Math.fitToRange(posRatio, Normal_DragFactor, 0));
         newVelocity.Y *= drag;
       }
 

@@ -77,7 +77,17 @@ namespace FinalProject
         /// </summary>
         public void updateSceneDropDown()
         {
+            _ddObjectEditor.Items.Clear();
 
+            Model model = Program.getModel();
+            UWB_SceneNode root = (model == null) ? null : model.getSceneRoot();
+            if (root != null)
+            {
+                for (int i = 0; i < root.numChildren(); i++)
+                {
+                    _ddObjectEditor.Items.Add(root.getChildNode(i));
+                }
+            }
         }
 
         /// <summary>

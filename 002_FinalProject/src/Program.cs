@@ -39,6 +39,7 @@ namespace FinalProject
             // The start dialog runs before the form exists, so the null checks on mMainForm in
             // pause, play and DoLoadGame skip the form there.
             mMainForm = new FinalProjectMainForm();
+            mObjectEditor = new ObjectEditorForm();
 
             Application.Run(mMainForm);
         }
@@ -77,7 +78,7 @@ namespace FinalProject
         /// <param name="root">The UWB_SceneNode that we want to view.</param>
         public static void openObjectEditor(UWB_SceneNode root)
         {
-            // Does nothing unless an editor form already exists.
+            // Does nothing for a null root, or before Main has created the editor form.
             if (root != null && mObjectEditor != null)
             {
                 mObjectEditor.setSceneRoot(root);

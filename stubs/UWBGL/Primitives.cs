@@ -259,11 +259,12 @@ namespace UWBGL_XNA_Lib13
         }
 
         /// <summary>
-        /// A box with its min corner at min and the given size.
+        /// A box of the given size centred on center.
         /// </summary>
-        public UWB_BoundingBox(Vector3 min, float width, float height, float depth)
+        public UWB_BoundingBox(Vector3 center, float width, float height, float depth)
         {
-            setCorners(min, min + new Vector3(width, height, depth));
+            Vector3 half = new Vector3(width / 2, height / 2, depth / 2);
+            setCorners(center - half, center + half);
         }
 
         [XmlElement("Min")]

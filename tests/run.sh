@@ -6,7 +6,8 @@ dotnet build FinalProject.sln -c Release -nologo -v q
 packages="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')"
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e
-xvfb-run -a -s "-screen 0 1400x900x24" mono "$runner" tests/bin/Release/net48/Tests.dll -noappdomain -xml tests/bin/results.xml
+# From the output folder, where the game's data file sits, as when the game is started.
+(cd tests/bin/Release/net48 && xvfb-run -a -s "-screen 0 1400x900x24" mono "$runner" Tests.dll -noappdomain -xml ../../results.xml)
 status=$?
 set -e
 # One closing line in the plain form: N passed, N failed.

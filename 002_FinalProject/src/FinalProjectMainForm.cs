@@ -33,6 +33,8 @@ namespace FinalProject
             {
                 updateSceneDropDown();
                 updateEquippedItem(model.getHero().getEquippedItem());
+                // The first game's difficulty was chosen before this form existed.
+                updateGameDifficulty();
             }
         }
 

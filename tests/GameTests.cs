@@ -506,6 +506,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AHeldKnifeKillsASharkItTouches()
+        {
+            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Hero hero = model.getHero();
+            hero.addInventoryItem(Game.NewKnife());
+            Shark shark = new Shark(hero.GetKnifeBounds().getCenter(), 10);
+            model.WorldObjectsXML.Add(shark);
+
+            Game.Run(model, 0.05);
+
+            Assert.DoesNotContain(shark, model.WorldObjectsXML);
+            Assert.True(hero.IsAlive);
+        }
+
+        [Fact]
         public void SharksStopSpawningAtEachDifficultysCap()
         {
             foreach (var cap in new[] { Tuple.Create(eGameDifficulty.Easy, 3), Tuple.Create(eGameDifficulty.Hard, 8) })

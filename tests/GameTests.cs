@@ -26,6 +26,12 @@ namespace Tests
     internal static class Game
     {
         /// <summary>
+        /// A difficulty past Hard: RandomlyGenerateShark spawns no sharks on it, which keeps the
+        /// tests that are not about spawning free of chance.
+        /// </summary>
+        public const eGameDifficulty NoSharks = (eGameDifficulty)2;
+
+        /// <summary>
         /// A new game as Program.DoNewGame makes it once its questions are answered.
         /// </summary>
         public static Model NewGame(eGameDifficulty difficulty)
@@ -133,7 +139,7 @@ namespace Tests
         [Fact]
         public void TheDiverStopsAtAWallAndTheCloseUpFollowsHim()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
             Game.Run(model, 0.8, () => hero.moveLeft(25f));
 
@@ -146,7 +152,7 @@ namespace Tests
         [Fact]
         public void AirDrainsUnderWaterFillsAtTheSurfaceAndRunningOutDrowns()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
 
             Game.Run(model, 0.3);
@@ -172,7 +178,7 @@ namespace Tests
         [Fact]
         public void TouchingACoinPutsItInTheBag()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
             Coin coin = model.CollectiblesXML.OfType<Coin>().Single(c => c.PivotXML.Equals(new Vector3(-10, 30, 0)));
             hero.Position = coin.PivotXML;
@@ -189,7 +195,7 @@ namespace Tests
         [Fact]
         public void TheBoatOpensTheStoreWhereCoinsSellAndGearIsBought()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
             hero.addCollectible(Game.NewCoin(eCollectibleCondition.Mint, 1));
             hero.Position = new Vector3(10, 64, 0);
@@ -216,7 +222,7 @@ namespace Tests
         [Fact]
         public void TheInventoryWindowEquipsAndTheSpearGunFiresWhereHeAims()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
             hero.addInventoryItem(Game.NewKnife());
             SpearGun gun = Game.NewSpearGun();
@@ -245,7 +251,7 @@ namespace Tests
         [Fact]
         public void ASharkCloseByBulgesTheEyesAndOneTouchingKillsAndTurnsBack()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
             UWB_SceneNode eye = hero.findNode("Eye");
             Shark shark = new Shark(hero.Position + new Vector3(30, 0, 0), 20);
@@ -487,7 +493,7 @@ namespace Tests
         [Fact]
         public void ASpearKillsTheSharkItHitsAndStopsAtAWall()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
             hero.addInventoryItem(Game.NewSpearGun());
             Shark shark = new Shark(new Vector3(-15, 40, 0), 20);
@@ -508,7 +514,7 @@ namespace Tests
         [Fact]
         public void AHeldKnifeKillsASharkItTouches()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
+            Model model = Game.NewGame(Game.NoSharks);
             Hero hero = model.getHero();
             hero.addInventoryItem(Game.NewKnife());
             Shark shark = new Shark(hero.GetKnifeBounds().getCenter(), 10);

@@ -88,8 +88,9 @@ namespace UWBGL_XNA_Lib13
                 bool filled = mFillMode == eFillMode.SOLID && (mHasFlatColor || !mTexturing);
                 helper.drawPolygon(outline, mFlatColor, filled, mBlending);
             }
-            if (mDrawBoundingVolume && getBoundingVolume() != null)
-                ((UWB_BoundingBox)getBoundingVolume()).draw(helper);
+            UWB_BoundingBox box = mDrawBoundingVolume ? (UWB_BoundingBox)getBoundingVolume() : null;
+            if (box != null)
+                box.draw(helper);
         }
 
         internal virtual Vector3[] getOutline() { return null; }

@@ -526,6 +526,41 @@ namespace Tests
             Assert.True(hero.IsAlive);
         }
 
+        /// <summary>
+        /// Where a sprite drawn facing +X points once scaled and then turned, against the way it
+        /// moves: 1 when it faces exactly that way.
+        /// </summary>
+        private static double FacingAlongVelocity(SceneObject swimmer)
+        {
+            double radians = swimmer.Rotation * Math.PI / 180;
+            Vector3 velocity = swimmer.Velocity;
+            return (swimmer.Scale.X * Math.Cos(radians) * velocity.X + swimmer.Scale.X * Math.Sin(radians) * velocity.Y) / velocity.Length();
+        }
+
+        [Fact]
+        public void TheDiverAndSharksFaceTheWayTheySwim()
+        {
+            Hero hero = Game.NewGame(Game.NoSharks).getHero();
+            hero.Position = new Vector3(-40, 20, 0);
+            foreach (Func<float, bool> sideways in new Func<float, bool>[] { hero.moveRight, hero.moveLeft })
+                foreach (Func<float, bool> upOrDown in new Func<float, bool>[] { hero.moveUp, hero.moveDown })
+                {
+                    // Long enough for the sideways speed to decay to almost nothing.
+                    sideways(25f);
+                    for (int frame = 0; frame < 200; frame++)
+                    {
+                        upOrDown(25f);
+                        hero.moveNodeByVelocity(0.001f);
+                    }
+                    Assert.InRange(FacingAlongVelocity(hero), 0.99, 1.01);
+                }
+
+            Shark shark = new Shark(Vector3.Zero, 20);
+            shark.setVelocity(new Vector3(-10, 5, 0));
+            shark.moveNodeByVelocity(0.01f);
+            Assert.InRange(FacingAlongVelocity(shark), 0.99, 1.01);
+        }
+
         [Fact]
         public void SharksStopSpawningAtEachDifficultysCap()
         {

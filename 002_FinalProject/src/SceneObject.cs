@@ -205,12 +205,12 @@ namespace FinalProject
         protected void rotateWithVelocity()
         {
             float angle = N_Math.getAngleFromVelocity(mVelocity);
-            // For angles beyond ±90 the sprite is mirrored on X, which points it half a circle
-            // round, so the angle is turned back by half a circle. For example, 135 becomes -45
-            // with a scale X of -1.
-            if (angle > 90 || angle < -90)
+            // Moving left, the sprite is mirrored on X and the angle is reflected. For example, 135
+            // becomes 45 with a scale X of -1. The sign of X, not the angle, tells left: a tiny
+            // leftward speed gives exactly 90 or 270.
+            if (mVelocity.X < 0)
             {
-                angle = angle - 180;
+                angle = -angle + 180;
                 Scale = new Vector3(-1f, 1, 1);
             }
             else if(angle != 0 || mVelocity.X > 0)

@@ -297,28 +297,59 @@ namespace Tests
         [Fact]
         public void ASavedGameLoadsBack()
         {
-            Model model = Game.NewGame(eGameDifficulty.Easy);
-            Hero hero = model.getHero();
-            hero.Money = 500f;
-            hero.addInventoryItem(Game.NewKnife());
-            hero.addInventoryItem(Game.NewSpearGun());
-            hero.addCollectible(Game.NewCoin(eCollectibleCondition.Good, 2));
-            hero.Position = new Vector3(-40, 20, 0);
-            string path = Path.GetTempFileName();
+            Model model = Game.NewGame(Game.NoSharks);
+            FinalProjectMainForm form = new FinalProjectMainForm();
+            FieldInfo formField = typeof(Program).GetField("mMainForm", BindingFlags.NonPublic | BindingFlags.Static);
+            formField.SetValue(null, form);
+            form.Show();
+            string hardPath = Path.GetTempFileName(), easyPath = Path.GetTempFileName();
+            try
+            {
+                model.GameDifficulty = eGameDifficulty.Hard;
+                Hero hero = model.getHero();
+                hero.Money = 500f;
+                hero.addInventoryItem(Game.NewKnife());
+                hero.addInventoryItem(Game.NewSpearGun());
+                foreach (Coin coin in model.CollectiblesXML.OfType<Coin>().Take(2).ToList())
+                {
+                    hero.Position = coin.PivotXML;
+                    Game.Run(model, 0.1);
+                }
+                hero.Position = new Vector3(-40, 20, 0);
+                Assert.Equal(2, hero.BagCount);
+                Func<Model, Vector3[]> wallSizes = m => m.WorldObjectsXML.OfType<Wall>().Select(w => w.getBounds(null).getMax() - w.getBounds(null).getMin()).ToArray();
+                Vector3[] sizes = wallSizes(model);
 
-            Program.DoSaveGame(path);
-            hero.Money = 0f;
-            Assert.True(Program.DoLoadGame(path));
+                Program.DoSaveGame(hardPath);
+                model.GameDifficulty = eGameDifficulty.Easy;
+                Program.DoSaveGame(easyPath);
+                hero.Money = 0f;
+                Assert.True(Program.DoLoadGame(hardPath));
 
-            Hero loaded = Program.getModel().getHero();
-            Assert.NotSame(hero, loaded);
-            Assert.Equal(500f, loaded.Money);
-            Assert.Equal(eCollectibleCondition.Good, ((Coin)loaded.Bag.getItem(0)).Condition);
-            Assert.Equal(2, loaded.InventoryCount);
-            Assert.IsType<Knife>(loaded.getEquippedItem());
-            Assert.Equal(new Vector3(-40, 20, 0), loaded.Position);
-            Assert.Equal(14, Program.getModel().WorldObjectsXML.OfType<Wall>().Count());
-            File.Delete(path);
+                Model loadedModel = Program.getModel();
+                Hero loaded = loadedModel.getHero();
+                Assert.NotSame(hero, loaded);
+                Assert.Equal(500f, loaded.Money);
+                Assert.Equal(new[] { eCollectibleCondition.Mint, eCollectibleCondition.Good }, new[] { 0, 1 }.Select(i => ((Coin)loaded.Bag.getItem(i)).Condition).ToArray());
+                Assert.Equal(2, loaded.InventoryCount);
+                Assert.IsType<Knife>(loaded.getEquippedItem());
+                Assert.Equal(new Vector3(-40, 20, 0), loaded.Position);
+                Assert.Equal(sizes, wallSizes(loadedModel));
+                UWB_SceneNode scene = loadedModel.getSceneRoot();
+                Assert.Equal(loadedModel.CollectiblesXML.Count, Enumerable.Range(0, scene.numChildren()).Select(scene.getChildNode).OfType<Coin>().Count());
+                Assert.Equal("Dive Computer", Game.Named<Label>(form, "_lblDiveComputer").Text);
+                Assert.False(Game.Named<TextBox>(form, "_tbDiveTimeLeft").Visible);
+
+                Assert.True(Program.DoLoadGame(easyPath));
+                Assert.Equal("Dive Computer Pro", Game.Named<Label>(form, "_lblDiveComputer").Text);
+                Assert.True(Game.Named<TextBox>(form, "_tbDiveTimeLeft").Visible);
+            }
+            finally
+            {
+                formField.SetValue(null, null);
+                File.Delete(hardPath);
+                File.Delete(easyPath);
+            }
         }
 
         [Fact]

@@ -53,6 +53,7 @@ namespace FinalProject
                 this.mViewHero.setModel(model);
                 this.mViewWorld.setModel(model);
                 updateEquippedItem(model.getHero().getEquippedItem());
+                updateGameDifficulty();
             }
        }
 

@@ -228,7 +228,7 @@ namespace FinalProject
                 {
                     if (o is Wall)
                     {
-                        Wall tempWall = new Wall(((Wall)o).MinXML, ((Wall)o).LengthXML, ((Wall)o).WallTextureXML, ((Wall)o).Orientation);
+                        Wall tempWall = new Wall(((Wall)o).MinXML, ((Wall)o).LengthXML, ((Wall)o).ThicknessXML, new Color(139, 69, 19), ((Wall)o).WallTextureXML, ((Wall)o).Orientation);
 
                         tempWall.setVelocity(o.Velocity);
 
@@ -391,15 +391,12 @@ namespace FinalProject
                     {
                         Coin newCoin = new Coin(((Coin)o).PivotXML, ((Coin)o).RadiusXML, ((Coin)o).TextureXML, ((Coin)o).Condition, ((Coin)o).Level);
                         tempHero.Bag.addItem(newCoin);
-                        // Bag coins are added to the scene as well as the bag, as the saved coins
-                        // were.
-                        addToScene(newCoin);
                     }
                 }
             }
 
             // The hero is swapped in and added to the scene after the boat, so scene order is
-            // backdrop, world objects, collectibles, boat, bag coins, hero, projectiles.
+            // backdrop, world objects, collectibles, boat, hero, projectiles.
             mHero = tempHero;
             addToScene(mHero);
 

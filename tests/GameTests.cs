@@ -317,7 +317,7 @@ namespace Tests
                 }
                 hero.Position = new Vector3(-40, 20, 0);
                 Assert.Equal(2, hero.BagCount);
-                Func<Model, Vector3[]> wallSizes = m => m.WorldObjectsXML.OfType<Wall>().Select(w => w.getBounds(null).getMax() - w.getBounds(null).getMin()).ToArray();
+                Func<Model, Vector3[]> wallSizes = m => m.WorldObjectsXML.OfType<Wall>().Select(w => w.getBounds(null)).Select(b => new Vector3(b.getWidth(), b.getHeight(), 0)).ToArray();
                 Vector3[] sizes = wallSizes(model);
 
                 Program.DoSaveGame(hardPath);

@@ -44,6 +44,8 @@ namespace Tests
             Assert.Equal(0f, N_Math.getAngleFromVelocity(Vector3.Zero));
             Assert.Equal(45f, N_Math.getAngleFromVelocity(new Vector3(1, 1, 0)), 3);
             Assert.Equal(180f, N_Math.getAngleFromVelocity(new Vector3(-1, 0, 0)), 3);
+            Assert.Equal(135f, N_Math.getAngleFromVelocity(new Vector3(-1, 1, 0)), 3);
+            Assert.Equal(225f, N_Math.getAngleFromVelocity(new Vector3(-1, -1, 0)), 3);
             Assert.Equal(90.0, N_Math.getAngleBetweenPoints(Vector3.Zero, new Vector3(1, 0, 0)), 3);
             Assert.Equal(270.0, N_Math.getAngleBetweenPoints(Vector3.Zero, new Vector3(-1, 0, 0)), 3);
             Assert.True(float.IsNaN(N_Math.getDirection(Vector3.Zero, Vector3.Zero).X));
@@ -88,14 +90,43 @@ namespace Tests
             slider.TypeInvalidText += (sender, e) => invalid = true;
 
             TextBox text = Child<TextBox>(slider);
+            MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            Action enter = () => keyDown.Invoke(text, new object[] { new KeyEventArgs(Keys.Enter) });
+            // Partial entries wait while typed: "", "-", and the "1" of "15" on 10..20.
+            slider.Minimum = 10;
+            foreach (string typed in new[] { "", "-", "1" })
+            {
+                text.Text = typed;
+                Assert.Equal(typed, text.Text);
+                Assert.Equal(10, slider.Value);
+            }
+            text.Text = "15";
+            Assert.Equal(15, reported);
+            Assert.Equal(15, slider.Value);
+
             text.Text = "25";
+            enter();
             Assert.Equal(20, reported);
             Assert.Equal(20, slider.Value);
 
             text.Text = "abc";
+            enter();
             Assert.True(invalid);
             Assert.Equal("20", text.Text);
             Assert.Equal(20, slider.Value);
+        }
+
+        [Fact]
+        public void SliderStepsAreLengthsOfItsRange()
+        {
+            SliderWithTextBoxControl slider = new SliderWithTextBoxControl();
+            slider.Maximum = 10;
+            slider.Minimum = -10;
+            slider.SmallChange = 1;
+            slider.LargeChange = 5;
+            slider.TickFrequency = 2;
+            TrackBar bar = Child<TrackBar>(slider);
+            Assert.Equal(new[] { 5000, 25000, 10000 }, new[] { bar.SmallChange, bar.LargeChange, bar.TickFrequency });
         }
 
         [Fact]

@@ -205,12 +205,13 @@ namespace FinalProject
         protected void rotateWithVelocity()
         {
             float angle = N_Math.getAngleFromVelocity(mVelocity);
-            // Moving left, the sprite is mirrored on X and the angle is reflected. For example, 135
-            // becomes 45 with a scale X of -1. The sign of X, not the angle, tells left: a tiny
-            // leftward speed gives exactly 90 or 270.
+            // Moving left, the sprite is mirrored on X, which turns it half a circle, so half a
+            // circle is taken off the angle. For example, 135 becomes -45 with a scale X of -1.
+            // The sign of X, not the angle, tells left: a tiny leftward speed gives exactly 90 or
+            // 270.
             if (mVelocity.X < 0)
             {
-                angle = -angle + 180;
+                angle = angle - 180;
                 Scale = new Vector3(-1f, 1, 1);
             }
             else if(angle != 0 || mVelocity.X > 0)

@@ -191,7 +191,7 @@ namespace FensaLix
             {
                 // For negative X, Atan covers only half a circle, so PI is added to get the
                 // opposite half.
-                return toDegrees((float)(-Math.Atan(velocity.Y / velocity.X) + PI));
+                return toDegrees((float)(Math.Atan(velocity.Y / velocity.X) + PI));
             }
             else
             {

@@ -87,9 +87,11 @@ namespace SliderWithTextBox
 
         private void sliderValueTextBox_TextChanged(object sender, EventArgs e)
         {
-            // Integer text is parsed on each keystroke, while float text waits for Enter so
-            // partial entries such as "0." are not rejected.
-            if (!DisplayAsFloat)
+            // Integer text is taken on each keystroke once it is a whole number inside the range,
+            // while float text, and any other integer text, waits for Enter so partial entries
+            // such as "0.", "-" or the "1" of "15" on 10..20 are not rejected or clamped.
+            int typed;
+            if (!DisplayAsFloat && int.TryParse(sliderValueTextBox.Text, out typed) && typed >= Minimum && typed <= Maximum)
             {
                 validateTextBox();
             }
@@ -225,10 +227,10 @@ namespace SliderWithTextBox
             set
             {
                 mSmallChange = value;
-                // A step size is turned into trackbar ticks by scaling it against the current
-                // range, so set Minimum and Maximum first; on 0..1 a change of 0.1 becomes 10000
-                // ticks.
-                sliderControl.SmallChange = Convert.ToInt32(N_Math.scaleToRange(mSmallChange, Minimum, Maximum, sliderControl.Minimum, sliderControl.Maximum));
+                // A step size is a length, turned into trackbar ticks by scaling it from the
+                // current range's length, so set Minimum and Maximum first; on 0..1 or 1..2 a
+                // change of 0.1 becomes 10000 ticks.
+                sliderControl.SmallChange = Convert.ToInt32(N_Math.scaleToRange(mSmallChange, 0, getRange(), 0, mSliderBarRange));
             }
         }
 
@@ -238,7 +240,7 @@ namespace SliderWithTextBox
             set
             {
                 mLargeChange = value;
-                sliderControl.LargeChange = Convert.ToInt32(N_Math.scaleToRange(mLargeChange, Minimum, Maximum, sliderControl.Minimum, sliderControl.Maximum));
+                sliderControl.LargeChange = Convert.ToInt32(N_Math.scaleToRange(mLargeChange, 0, getRange(), 0, mSliderBarRange));
             }
         }
 
@@ -259,7 +261,7 @@ namespace SliderWithTextBox
                 {
                     // In integer mode the trackbar units already match the value, so the frequency
                     // is used unscaled.
-                    sliderControl.TickFrequency = Convert.ToInt32(N_Math.scaleToRange(mTickFrequency, Minimum, Maximum, sliderControl.Minimum, sliderControl.Maximum));
+                    sliderControl.TickFrequency = Convert.ToInt32(N_Math.scaleToRange(mTickFrequency, 0, getRange(), 0, mSliderBarRange));
                 }
                 else
                 {

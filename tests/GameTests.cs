@@ -343,6 +343,12 @@ namespace Tests
                 Assert.True(Program.DoLoadGame(easyPath));
                 Assert.Equal("Dive Computer Pro", Game.Named<Label>(form, "_lblDiveComputer").Text);
                 Assert.True(Game.Named<TextBox>(form, "_tbDiveTimeLeft").Visible);
+
+                // A game with nothing equipped clears the knife from the equipped-item button.
+                Button equipped = Game.Named<Button>(form, "_btnInventory");
+                Assert.NotNull(equipped.BackgroundImage);
+                Assert.True(Program.DoLoadGame("scubaDudeOriginalState.xml"));
+                Assert.Null(equipped.BackgroundImage);
             }
             finally
             {
@@ -428,6 +434,10 @@ namespace Tests
                 Game.All<RadioButton>(xForm).Single(r => r.Text == "Rotate").Checked = true;
                 Game.Slide(Game.Named<SliderWithTextBoxControl>(xForm, "_sldrXR"), 0.75);
                 Assert.Equal(90f, model.getHero().findNode("Torso").getXFormInfo().getRotationInDegrees(), 1);
+
+                PrimitiveControls primitiveControls = Game.All<PrimitiveControls>(editor).Single();
+                Game.Named<CheckBox>(primitiveControls, "_cbVisibility").Checked = false;
+                Assert.False(Game.Field<UWB_Primitive>(primitiveControls, "mPrimitive").isVisible());
 
                 Program.closeObjectEditor();
                 Assert.False(editor.Visible);

@@ -99,7 +99,8 @@ namespace FinalProject
         /// <param name="item">The currently equipped item.</param>
         public void updateEquippedItem(Item item)
         {
-            // A null item clears the name and sets Tag to an empty string rather than null.
+            // A null item clears the image, the texts and the name, and sets Tag to an empty string
+            // rather than null.
             if (item != null)
             {
                 _btnInventory.BackgroundImageLayout = ImageLayout.Zoom;
@@ -111,6 +112,8 @@ namespace FinalProject
             else
             {
                 _btnInventory.BackgroundImageLayout = ImageLayout.None;
+                _btnInventory.BackgroundImage = null;
+                _btnInventory.Text = "";
                 _tbInventory.Text = "";
                 _btnInventory.Tag = "";
             }

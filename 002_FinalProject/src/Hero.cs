@@ -662,8 +662,8 @@ namespace FinalProject
 
     /// <summary>
     /// Marks the hero dead, sinks it at a fixed downward speed, swaps the looping scuba sound for
-    /// the dying sound, and starts a 3000 ms Windows Forms timer. The timer's Tick runs on the UI
-    /// thread and only sets the done-dying flag.
+    /// the dying sound, and starts a 3000 ms Windows Forms timer. The timer ticks once, on the UI
+    /// thread: it stops and disposes itself and sets the done-dying flag.
     /// </summary>
     private void GoThroughDeathMotions()
     {
@@ -682,6 +682,8 @@ namespace FinalProject
 
     private void mDeathTimer_Tick(object sender, EventArgs e)
     {
+      mDeathTimer.Stop();
+      mDeathTimer.Dispose();
       mIsDoneDying = true;
     }
 

@@ -122,7 +122,7 @@ namespace FinalProject
 			if (null != primitive) {
 				if (primitive is UWB_PrimitiveList) {
 					this.mCurPrimitiveList = primitive as UWB_PrimitiveList;
-					_sldrNthPrimitive.Maximum = mCurPrimitiveList.count();
+					_sldrNthPrimitive.Maximum = Math.Max(0, mCurPrimitiveList.count() - 1);
 				}
 				else {
 					mCurPrimitiveList = null; // primitive isn't a primitive list

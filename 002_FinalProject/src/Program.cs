@@ -165,10 +165,12 @@ namespace FinalProject
             // external entities.
             readerSettings.DtdProcessing = DtdProcessing.Prohibit;
             readerSettings.XmlResolver = null;
+            // The reader closes the stream when it is disposed, so a deserialize failure does not
+            // leave the file open.
+            readerSettings.CloseInput = true;
             using (XmlReader reader = XmlReader.Create(fileStream, readerSettings))
             {
-                // Replaces the current model outright; a deserialize failure throws and leaves the
-                // stream open.
+                // Replaces the current model outright; a deserialize failure throws.
                 mModel = (Model)xs.Deserialize(reader);
             }
 

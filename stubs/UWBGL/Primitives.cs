@@ -40,6 +40,7 @@ namespace UWBGL_XNA_Lib13
         public eFillMode getFillMode() { return mFillMode; }
         public void setFillMode(eFillMode mode) { mFillMode = mode; }
         public bool isVisible() { return mVisible; }
+        public void setVisible(bool visible) { mVisible = visible; }
         public bool isDrawingBoundingVolume() { return mDrawBoundingVolume; }
         public void setDrawBoundingVolume(bool draw) { mDrawBoundingVolume = draw; }
         public bool isTexturingEnabled() { return mTexturing; }

@@ -160,6 +160,11 @@ namespace FinalProject.UserControls
             mPrimitive.enableBlending(_cbBlending.Checked);
         }
 
+        private void _cbVisibility_CheckedChanged(object sender, EventArgs e)
+        {
+            mPrimitive.setVisible(_cbVisibility.Checked);
+        }
+
         private void _sldrScale_TypeValidText(double value)
         {
             // The slider's value is a double, and the primitive stores the scale as a float.
@@ -370,6 +375,7 @@ namespace FinalProject.UserControls
             this._cbVisibility.TabIndex = 0;
             this._cbVisibility.Text = "Visibility";
             this._cbVisibility.UseVisualStyleBackColor = true;
+            this._cbVisibility.CheckedChanged += new System.EventHandler(this._cbVisibility_CheckedChanged);
             // 
             // PrimitiveControls
             // 

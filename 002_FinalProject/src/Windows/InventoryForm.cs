@@ -23,8 +23,10 @@ namespace FinalProject.Windows
 
         protected void updateTable (TableLayoutPanel table, Inventory list, ItemButtonCreatedCallback createdCallback, bool checkItems)
         {
-            // Everything is cleared so each call rebuilds from scratch; each accepted item then
-            // gets one 100 by 32 button in a new column.
+            // The old buttons are disposed and everything is cleared so each call rebuilds from
+            // scratch; each accepted item then gets one 100 by 32 button in a new column.
+            while (table.Controls.Count > 0)
+                table.Controls[0].Dispose();
             table.Controls.Clear();
             table.ColumnStyles.Clear();
             table.RowStyles.Clear();

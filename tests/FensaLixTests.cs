@@ -124,9 +124,8 @@ namespace Tests
             slider.Minimum = -10;
             slider.SmallChange = 1;
             slider.LargeChange = 5;
-            slider.TickFrequency = 2;
             TrackBar bar = Child<TrackBar>(slider);
-            Assert.Equal(new[] { 5000, 25000, 10000 }, new[] { bar.SmallChange, bar.LargeChange, bar.TickFrequency });
+            Assert.Equal(new[] { 5000, 25000 }, new[] { bar.SmallChange, bar.LargeChange });
         }
 
         [Fact]

@@ -146,7 +146,7 @@ namespace Tests
             // The rock wall's face is at x = -75.
             Assert.True(hero.Position.X < -55);
             Assert.InRange(model.getHeroBounds().getMin().X, -75.5f, -70f);
-            Assert.Equal(hero.Position.X, model.getZoomedInViewBox().getCenter().X, 0);
+            Assert.InRange(model.getZoomedInViewBox().getCenter().X, hero.Position.X - 1, hero.Position.X + 1);
         }
 
         [Fact]

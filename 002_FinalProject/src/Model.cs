@@ -122,9 +122,9 @@ namespace FinalProject
 
                 if (mWingameItem != null)
                 {
-                    float value2 = WinGameItem.getPriceBasedOnDifficulty(value);
-                    mWingameItem.MinPrice = value2;
-                    mWingameItem.MaxPrice = value2;
+                    float price = WinGameItem.getPriceBasedOnDifficulty(value);
+                    mWingameItem.MinPrice = price;
+                    mWingameItem.MaxPrice = price;
                 }
 
 
@@ -1164,13 +1164,13 @@ namespace FinalProject
             Wall wall1 = new Wall(new Vector3(minX, minY, 0.0f), width, 5.0f, dirtWall, eWallTextures.Sand, eOrientation.Horizontal);
             results.Add(wall1);
 
-            Wall wall2 = new Wall(new Vector3(minX + (MIN_ZOOM_SCALE * width), minY+wall1.getThickness(), 0.0f), (height/2.0f)*.4f, 10.0f, metalBeamWall, eWallTextures.MetalBeam, eOrientation.Vertical);
+            Wall wall2 = new Wall(new Vector3(minX + (0.1f * width), minY+wall1.getThickness(), 0.0f), (height/2.0f)*.4f, 10.0f, metalBeamWall, eWallTextures.MetalBeam, eOrientation.Vertical);
             results.Add(wall2);
 
             Wall wall3 = new Wall(new Vector3(minX + (.3f * width), minY + wall1.getThickness(), 0.0f), (height / 2.0f) * 0.85f, 10.0f, metalBeamWall, eWallTextures.MetalBeam, eOrientation.Vertical);
             results.Add(wall3);
 
-            Wall wall4 = new Wall(new Vector3(maxX - (MIN_ZOOM_SCALE * width), minY + wall1.getThickness(), 0.0f), width * MIN_ZOOM_SCALE, 20.0f, woodWall, eWallTextures.Wood, eOrientation.Horizontal);
+            Wall wall4 = new Wall(new Vector3(maxX - (0.1f * width), minY + wall1.getThickness(), 0.0f), width * 0.1f, 20.0f, woodWall, eWallTextures.Wood, eOrientation.Horizontal);
             results.Add(wall4);
 
             // Walls 5,6,7
@@ -1195,7 +1195,7 @@ namespace FinalProject
             // depends on where wall11 sits.
             Wall wall12 = new Wall(new Vector3(wall11.getMin().X, wall11.getMin().Y + wall11.length(), 0.0f), maxX-wall11.getMin().X, 15.0f, woodWall, eWallTextures.Wood, eOrientation.Horizontal);
             results.Add(wall12);
-            Wall wall13 = new Wall(new Vector3(wall11.getMin().X + wall11.getThickness()*3, wall12.getMin().Y + wall12.getThickness(), 0.0f), height*MIN_ZOOM_SCALE, 15.0f, woodWall, eWallTextures.Wood, eOrientation.Vertical);
+            Wall wall13 = new Wall(new Vector3(wall11.getMin().X + wall11.getThickness()*3, wall12.getMin().Y + wall12.getThickness(), 0.0f), height*0.1f, 15.0f, woodWall, eWallTextures.Wood, eOrientation.Vertical);
             results.Add(wall13);
 
             Wall wall14 = new Wall(new Vector3(minX, maxY - (height*0.5f), 0.0f), height*.3f, 15.0f, rockWall, eWallTextures.Rock, eOrientation.Vertical);

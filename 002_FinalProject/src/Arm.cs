@@ -34,9 +34,9 @@ namespace FinalProject
 
 
             // The hand sits at the arm's lower end, directly below the pivot.
-            Vector3 hand = new Vector3(at.X, at.Y - armHeight, 0);
-            UWB_SceneNode hndl = new Hand(hand, armHeight, armWidth);
-            this.insertChildNode(hndl);
+            Vector3 handPos = new Vector3(at.X, at.Y - armHeight, 0);
+            UWB_SceneNode hand = new Hand(handPos, armHeight, armWidth);
+            this.insertChildNode(hand);
         }
     }
 }

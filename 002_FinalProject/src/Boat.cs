@@ -31,9 +31,9 @@ namespace FinalProject
 
             UWB_PrimitiveList pList = new UWB_PrimitiveList();
 
-            Color sharkColor = Color.White;
-            Color pectoralFinColor = Color.Red;
-            Color eyeBallColor = Color.Gray;
+            Color hullColor = Color.White;
+            Color cabinTriangleColor = Color.Red;
+            Color windowColor = Color.Gray;
 
             // The hull spans ±0.4L in X and ±0.1L in Y around "at"; with L = 100 that is x
             // -40..40, y -10..10.
@@ -57,7 +57,7 @@ namespace FinalProject
             UWB_PrimitiveRectangle BoatHull = new UWB_PrimitiveRectangle();
 
             BoatHull.setCorners(BottomLeftRec, TopRightRec);
-            BoatHull.setFlatColor(sharkColor);
+            BoatHull.setFlatColor(hullColor);
             BoatHull.setShadeMode(eShadeMode.FLAT);
             pList.append(BoatHull);
 
@@ -66,14 +66,14 @@ namespace FinalProject
             primitive1.setBottomLeftPoint(LeftOfTriPoint.X, LeftOfTriPoint.Y, LeftOfTriPoint.Z);
             primitive1.setBottomRightPoint(rightTriPoint.X, rightTriPoint.Y, rightTriPoint.Z);
             primitive1.setTopPoint(RightOfTri.X, RightOfTri.Y, RightOfTri.Z);
-            primitive1.setFlatColor(sharkColor);
+            primitive1.setFlatColor(hullColor);
             primitive1.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive1);
 
             UWB_PrimitiveRectangle primitive2 = new UWB_PrimitiveRectangle();
 
             primitive2.setCorners(BottomLeftRedRec, topOfWhiteRec);
-            primitive2.setFlatColor(sharkColor);
+            primitive2.setFlatColor(hullColor);
             primitive2.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive2);
 
@@ -82,7 +82,7 @@ namespace FinalProject
             primitive3.setBottomLeftPoint(LeftOfTri.X, LeftOfTri.Y, LeftOfTri.Z);
             primitive3.setBottomRightPoint(LeftOfTriPoint.X, LeftOfTriPoint.Y, LeftOfTriPoint.Z);
             primitive3.setTopPoint(topOfWhiteRec.X, topOfWhiteRec.Y, topOfWhiteRec.Z);
-            primitive3.setFlatColor(pectoralFinColor);
+            primitive3.setFlatColor(cabinTriangleColor);
             primitive3.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive3);
 
@@ -92,7 +92,7 @@ namespace FinalProject
             // with L = 100 it spans x 5..20 and y 15..25.
             primitive4.setCorners(new Vector3(BottomLeftRedRec.X + BoatLength * 0.05f, BottomLeftRedRec.Y + BoatLength * 0.05f, 0), 
                 new Vector3(LeftOfTri.X, topOfWhiteRec.Y - BoatLength * 0.05f, 0));
-            primitive4.setFlatColor(eyeBallColor);
+            primitive4.setFlatColor(windowColor);
             primitive4.setShadeMode(eShadeMode.FLAT);
             pList.append(primitive4);
 

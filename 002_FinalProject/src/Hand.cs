@@ -24,20 +24,20 @@ namespace FinalProject
             float radius = armWidth / 2f;
 
             // The circle is centred half the arm width below the pivot.
-            Vector3 ls = new Vector3(at.X, at.Y - radius, 0);
+            Vector3 center = new Vector3(at.X, at.Y - radius, 0);
             Color handColor = new Color(238, 171, 121);
             Color handColorBlack = new Color(0, 0, 0);
-            UWB_PrimitiveCircle c = new UWB_PrimitiveCircle();
+            UWB_PrimitiveCircle circle = new UWB_PrimitiveCircle();
 
-            c.setCenter(ls);
-            c.setRadius(radius );
-            c.setFlatColor(handColor);
-            c.setTextureFileName("human_skin");
-            c.setTextureScale(1.33f);
-            c.enableTexturing(true);
-            c.setShadeMode(eShadeMode.FLAT);
+            circle.setCenter(center);
+            circle.setRadius(radius );
+            circle.setFlatColor(handColor);
+            circle.setTextureFileName("human_skin");
+            circle.setTextureScale(1.33f);
+            circle.enableTexturing(true);
+            circle.setShadeMode(eShadeMode.FLAT);
 
-            primitives.append(c);
+            primitives.append(circle);
 
             setPrimitive(primitives);
             // Pivot is the attachment point, not the circle centre, so rotation swings the hand

@@ -75,8 +75,8 @@ namespace FinalProject
       Vector3 legPos = location;
       Vector3 headPos = location;
       mXFormInfo.setPivot(location);
-      UWB_SceneNode mTorso = new Torso(location, torsoWidth, torsoHeight, "Torso");
-      insertChildNode(mTorso);
+      UWB_SceneNode torso = new Torso(location, torsoWidth, torsoHeight, "Torso");
+      insertChildNode(torso);
       {
         // start at the bottom
         legPos.X -= (torsoHeight / 2);
@@ -85,19 +85,19 @@ namespace FinalProject
       }
       {
         UWB_SceneNode leftArm = new Arm(armPos, armLength, armWidth, "Left Arm");
-        mTorso.insertChildNode(leftArm);
+        torso.insertChildNode(leftArm);
 
         UWB_SceneNode leftLeg = new Leg(legPos, legLength, legWidth, "Left Leg");
-        mTorso.insertChildNode(leftLeg);
+        torso.insertChildNode(leftLeg);
 
         UWB_SceneNode head = new Head(headPos, headRadius, "Head");
-        mTorso.insertChildNode(head);
+        torso.insertChildNode(head);
 
         UWB_SceneNode rightLeg = new Leg(legPos, legLength, legWidth, "Right Leg");
-        mTorso.insertChildNode(rightLeg);
+        torso.insertChildNode(rightLeg);
 
         UWB_SceneNode rightArm = new Arm(armPos, armLength, armWidth, "Right Arm");
-        mTorso.insertChildNode(rightArm);
+        torso.insertChildNode(rightArm);
       }
       // Starts the looping scuba sound at volume 0.2. It keeps playing until death stops it.
       UWB_Manager.mAudioManager.playSound(eSoundFiles.UnderwaterScuba.ToString(), 0.2f, 0f, 0f, true);
@@ -151,11 +151,11 @@ namespace FinalProject
     {
       lastItem = null;
 
-      UWB_SceneNode mRightArm = findNode("Right Arm", true, true);
-      if (mRightArm != null)
+      UWB_SceneNode rightArm = findNode("Right Arm", true, true);
+      if (rightArm != null)
       {
         // get hand
-        UWB_SceneNode hand = mRightArm.findNode("Hand", true, true);
+        UWB_SceneNode hand = rightArm.findNode("Hand", true, true);
 
         // check for an existing item
         if (hand != null)
@@ -222,11 +222,11 @@ namespace FinalProject
     /// </summary>
     public Item getEquippedItem()
     {
-      UWB_SceneNode mRightArm = findNode("Right Arm", true, true);
-      if (mRightArm != null)
+      UWB_SceneNode rightArm = findNode("Right Arm", true, true);
+      if (rightArm != null)
       {
         // get hand
-        UWB_SceneNode hand = mRightArm.findNode("Hand", true, true);
+        UWB_SceneNode hand = rightArm.findNode("Hand", true, true);
 
         // check for an existing item
         if (hand != null && hand.numChildren() > 0)
@@ -256,11 +256,11 @@ namespace FinalProject
       }
 
       // move the new air tank to the proper place
-      UWB_SceneNode mTorso = findNode("Torso");
-      if (mTorso != null)
+      UWB_SceneNode torso = findNode("Torso");
+      if (torso != null)
       {
         airTank.getXFormInfo().setTranslation(
-          mTorso.getXFormInfo().getPivot()
+          torso.getXFormInfo().getPivot()
         );
       }
       insertChildNode(airTank);
@@ -491,12 +491,12 @@ namespace FinalProject
     {
       UWB_BoundingBox bounds = null;
 
-      UWB_SceneNode rightArm = findNode("Knife", true, true);
+      UWB_SceneNode knife = findNode("Knife", true, true);
 
-      if (rightArm != null)
+      if (knife != null)
       {
         // do the initial transformations
-        getNodeBounds(rightArm, false, ref bounds, Program.getModel().getDrawHelper(), false);
+        getNodeBounds(knife, false, ref bounds, Program.getModel().getDrawHelper(), false);
       }
 
       return bounds;
@@ -699,23 +699,23 @@ namespace FinalProject
       Vector3 newVelocity = getVelocity();
 
       // hero bounds
-      float heroMinus_X = heroBounds.getMin().X;
+      float heroMin_X = heroBounds.getMin().X;
       float heroMax_X = heroBounds.getMax().X;
-      float heroMinus_Y = heroBounds.getMin().Y;
+      float heroMin_Y = heroBounds.getMin().Y;
       float heroMax_Y = heroBounds.getMax().Y;
 
       // hero bounds - water bounds
-      if (heroMinus_X <= waterBounds.getMin().X && newVelocity.X < 0)
+      if (heroMin_X <= waterBounds.getMin().X && newVelocity.X < 0)
         newVelocity.X *= -1;
       if (heroMax_X >= waterBounds.getMax().X && newVelocity.X > 0) 
         newVelocity.X *= -1;
       // At the bottom, downward speed is scaled by a drag taken from the hero's top compared with
       // a point 10 units above the water's bottom, then forced upward so the hero bounces off the
       // floor.
-      if (heroMinus_Y <= waterBounds.getMin().Y && newVelocity.Y < 0)
+      if (heroMin_Y <= waterBounds.getMin().Y && newVelocity.Y < 0)
       {
-        float mindTop = waterBounds.getMin().Y + 10;
-        float posRatio = heroMax_Y / mindTop;
+        float floorTop = waterBounds.getMin().Y + 10;
+        float posRatio = heroMax_Y / floorTop;
         float drag = N_Math.fitToRange(posRatio, Normal_DragFactor, 0);
 
         newVelocity.Y *= drag;
@@ -726,8 +726,8 @@ namespace FinalProject
       // surface instead of bouncing down; past the top the drag stops at zero.
       if (heroMax_Y >= waterBounds.getMax().Y && newVelocity.Y > 0)
       {
-        float waterdTop = waterBounds.getMax().Y;
-        float posRatio = heroMax_Y / waterdTop;
+        float waterTop = waterBounds.getMax().Y;
+        float posRatio = heroMax_Y / waterTop;
         float drag = Math.Max(0f, N_Math.fitToRange(posRatio, Normal_DragFactor, 0));
         newVelocity.Y *= drag;
       }
@@ -741,15 +741,15 @@ namespace FinalProject
       Vector3 newVelocity = getVelocity();
 
       // hero bounds
-      float heroMinus_X = heroBounds.getMin().X;
+      float heroMin_X = heroBounds.getMin().X;
       float heroMax_X = heroBounds.getMax().X;
-      float heroMinus_Y = heroBounds.getMin().Y;
+      float heroMin_Y = heroBounds.getMin().Y;
       float heroMax_Y = heroBounds.getMax().Y;
 
       // hero bounds - collision position
-      if (heroMinus_X <= collisionPosition.X && newVelocity.X < 0) newVelocity.X *= -1;
+      if (heroMin_X <= collisionPosition.X && newVelocity.X < 0) newVelocity.X *= -1;
       if (heroMax_X >= collisionPosition.X && newVelocity.X > 0) newVelocity.X *= -1;
-      if (heroMinus_Y <= collisionPosition.Y && newVelocity.Y < 0)  newVelocity.Y *= -1;
+      if (heroMin_Y <= collisionPosition.Y && newVelocity.Y < 0)  newVelocity.Y *= -1;
       if (heroMax_Y >= collisionPosition.Y && newVelocity.Y > 0) newVelocity.Y *= -1;
 
       setVelocity(newVelocity);
@@ -795,13 +795,13 @@ namespace FinalProject
       if (leg != null)
       {
         const float time = .2f;
-        UWB_XFormInfo xframInfo = new UWB_XFormInfo(leg.getXFormInfo());
-        xframInfo.setRotationDegrees(50f);
-        animation.add(new AnimationInfo(time, leg, xframInfo));
-        xframInfo.setRotationDegrees(-50f);
-        animation.add(new AnimationInfo(time, leg, xframInfo));
-        xframInfo.setRotationDegrees(0f);
-        animation.add(new AnimationInfo(time, leg, xframInfo));
+        UWB_XFormInfo xformInfo = new UWB_XFormInfo(leg.getXFormInfo());
+        xformInfo.setRotationDegrees(50f);
+        animation.add(new AnimationInfo(time, leg, xformInfo));
+        xformInfo.setRotationDegrees(-50f);
+        animation.add(new AnimationInfo(time, leg, xformInfo));
+        xformInfo.setRotationDegrees(0f);
+        animation.add(new AnimationInfo(time, leg, xformInfo));
       }
       wholeAnimations.add(animation);
 
@@ -811,13 +811,13 @@ namespace FinalProject
       if (leg != null)
       {
         const float time = .2f;
-        UWB_XFormInfo xframInfo = new UWB_XFormInfo(leg.getXFormInfo());
-        xframInfo.setRotationDegrees(-50f);
-        animation.add(new AnimationInfo(time, leg, xframInfo));
-        xframInfo.setRotationDegrees(50f);
-        animation.add(new AnimationInfo(time, leg, xframInfo));
-        xframInfo.setRotationDegrees(0f);
-        animation.add(new AnimationInfo(time, leg, xframInfo));
+        UWB_XFormInfo xformInfo = new UWB_XFormInfo(leg.getXFormInfo());
+        xformInfo.setRotationDegrees(-50f);
+        animation.add(new AnimationInfo(time, leg, xformInfo));
+        xformInfo.setRotationDegrees(50f);
+        animation.add(new AnimationInfo(time, leg, xformInfo));
+        xformInfo.setRotationDegrees(0f);
+        animation.add(new AnimationInfo(time, leg, xformInfo));
       }
       wholeAnimations.add(animation);
 
@@ -833,16 +833,16 @@ namespace FinalProject
         AnimationQue animation = new AnimationQue();
         if (node != null)
         {
-          UWB_XFormInfo xframInfo = new UWB_XFormInfo(node.getXFormInfo());
-          xframInfo.setScale(new Vector3(4.5f, 4.5f, 0));
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
-          xframInfo.setScale(new Vector3(.5f, .5f, 0));
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
+          UWB_XFormInfo xformInfo = new UWB_XFormInfo(node.getXFormInfo());
+          xformInfo.setScale(new Vector3(4.5f, 4.5f, 0));
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
+          xformInfo.setScale(new Vector3(.5f, .5f, 0));
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
           // Returns the eye to its starting scale before it shrinks to almost nothing.
-          xframInfo.setScale(node.getXFormInfo().getScale());
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
-          xframInfo.setScale(new Vector3(.01f, .01f, 0));
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
+          xformInfo.setScale(node.getXFormInfo().getScale());
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
+          xformInfo.setScale(new Vector3(.01f, .01f, 0));
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
         }
         wholeAnimation.add(animation);
       }
@@ -856,13 +856,13 @@ namespace FinalProject
         AnimationQue animation = new AnimationQue();
         if (node != null)
         {
-          UWB_XFormInfo xframInfo = new UWB_XFormInfo(node.getXFormInfo());
-          xframInfo.setRotationDegrees(50f);
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
-          xframInfo.setRotationDegrees(-50f);
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
-          xframInfo.setRotationDegrees(node.getXFormInfo().getRotationInDegrees());
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
+          UWB_XFormInfo xformInfo = new UWB_XFormInfo(node.getXFormInfo());
+          xformInfo.setRotationDegrees(50f);
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
+          xformInfo.setRotationDegrees(-50f);
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
+          xformInfo.setRotationDegrees(node.getXFormInfo().getRotationInDegrees());
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
         }
         extremities.add(animation);
       }
@@ -874,13 +874,13 @@ namespace FinalProject
         if (node != null)
         {
           const float time = .2f;
-          UWB_XFormInfo xframInfo = new UWB_XFormInfo(node.getXFormInfo());
-          xframInfo.setRotationDegrees(50f);
-          animation.add(new AnimationInfo(time, node, xframInfo));
-          xframInfo.setRotationDegrees(-50f);
-          animation.add(new AnimationInfo(time, node, xframInfo));
-          xframInfo.setRotationDegrees(node.getXFormInfo().getRotationInDegrees());
-          animation.add(new AnimationInfo(time, node, xframInfo));
+          UWB_XFormInfo xformInfo = new UWB_XFormInfo(node.getXFormInfo());
+          xformInfo.setRotationDegrees(50f);
+          animation.add(new AnimationInfo(time, node, xformInfo));
+          xformInfo.setRotationDegrees(-50f);
+          animation.add(new AnimationInfo(time, node, xformInfo));
+          xformInfo.setRotationDegrees(node.getXFormInfo().getRotationInDegrees());
+          animation.add(new AnimationInfo(time, node, xformInfo));
         }
         extremities.add(animation);
       }
@@ -892,13 +892,13 @@ namespace FinalProject
         if (node != null)
         {
           const float time = .2f;
-          UWB_XFormInfo xframInfo = new UWB_XFormInfo(node.getXFormInfo());
-          xframInfo.setRotationDegrees(-50f);
-          animation.add(new AnimationInfo(time, node, xframInfo));
-          xframInfo.setRotationDegrees(50f);
-          animation.add(new AnimationInfo(time, node, xframInfo));
-          xframInfo.setRotationDegrees(node.getXFormInfo().getRotationInDegrees());
-          animation.add(new AnimationInfo(time, node, xframInfo));
+          UWB_XFormInfo xformInfo = new UWB_XFormInfo(node.getXFormInfo());
+          xformInfo.setRotationDegrees(-50f);
+          animation.add(new AnimationInfo(time, node, xformInfo));
+          xformInfo.setRotationDegrees(50f);
+          animation.add(new AnimationInfo(time, node, xformInfo));
+          xformInfo.setRotationDegrees(node.getXFormInfo().getRotationInDegrees());
+          animation.add(new AnimationInfo(time, node, xformInfo));
         }
         extremities.add(animation);
       }
@@ -915,13 +915,13 @@ namespace FinalProject
         AnimationQue animation = new AnimationQue();
         if (node != null)
         {
-          UWB_XFormInfo xframInfo = new UWB_XFormInfo(node.getXFormInfo());
-          xframInfo.setScale(new Vector3(1.5f, 1.5f, 0));
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
-          xframInfo.setScale(new Vector3(.5f, .5f, 0));
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
-          xframInfo.setScale(node.getXFormInfo().getScale());                     
-          animation.add(new AnimationInfo(.2f, node, xframInfo));
+          UWB_XFormInfo xformInfo = new UWB_XFormInfo(node.getXFormInfo());
+          xformInfo.setScale(new Vector3(1.5f, 1.5f, 0));
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
+          xformInfo.setScale(new Vector3(.5f, .5f, 0));
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
+          xformInfo.setScale(node.getXFormInfo().getScale());                     
+          animation.add(new AnimationInfo(.2f, node, xformInfo));
         }
         wholeAnimation.add(animation);
       }

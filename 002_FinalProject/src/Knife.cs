@@ -55,20 +55,20 @@ namespace FinalProject
             handleRect.setShadeMode(eShadeMode.FLAT);
             primitives.append(handleRect);
 
-            UWB_PrimitiveRectangle bladeRect = new UWB_PrimitiveRectangle();
-            bladeRect.setCorners(bsl, ber);
+            UWB_PrimitiveRectangle crossguardRect = new UWB_PrimitiveRectangle();
+            crossguardRect.setCorners(bsl, ber);
             // The crossguard uses the handle colour, so only the triangle shows as silver.
-            bladeRect.setFlatColor(handle);
-            bladeRect.setShadeMode(eShadeMode.FLAT);
-            primitives.append(bladeRect);
+            crossguardRect.setFlatColor(handle);
+            crossguardRect.setShadeMode(eShadeMode.FLAT);
+            primitives.append(crossguardRect);
 
-            UWB_PrimitiveTriangle t = new UWB_PrimitiveTriangle();
-            t.setBottomLeftPoint(bl.X, bl.Y, bl.Z);
-            t.setBottomRightPoint(br.X, br.Y, br.Z);
-            t.setTopPoint(bg.X, bg.Y, bg.Z);
-            t.setFlatColor(blade);
-            t.setShadeMode(eShadeMode.FLAT);
-            primitives.append(t);
+            UWB_PrimitiveTriangle bladeTriangle = new UWB_PrimitiveTriangle();
+            bladeTriangle.setBottomLeftPoint(bl.X, bl.Y, bl.Z);
+            bladeTriangle.setBottomRightPoint(br.X, br.Y, br.Z);
+            bladeTriangle.setTopPoint(bg.X, bg.Y, bg.Z);
+            bladeTriangle.setFlatColor(blade);
+            bladeTriangle.setShadeMode(eShadeMode.FLAT);
+            primitives.append(bladeTriangle);
 
             setPrimitive(primitives);
             mXFormInfo.setPivot(at);

@@ -22,11 +22,11 @@ namespace FinalProject
         public Torso(Vector3 at, float torsoHeight, float torsoWidth, string name) : base(name)
 		{
             UWB_PrimitiveList torso = new UWB_PrimitiveList();
-            Color debugGray = new Color(0, 0, 0);
+            Color torsoColor = new Color(0, 0, 0);
 
             UWB_PrimitiveRectangle rectTorso = new UWB_PrimitiveRectangle();
             rectTorso.define(at, torsoWidth, torsoHeight);
-            rectTorso.setFlatColor(debugGray);
+            rectTorso.setFlatColor(torsoColor);
             rectTorso.setShadeMode(eShadeMode.FLAT);
             torso.append(rectTorso);
             

@@ -299,8 +299,8 @@ namespace FinalProject
 
             //
             // Through Z in ZoomView... to match world
-            float height = (float)model.getZoomedInViewBox().getHeight();
-            float width = (float)model.getZoomedInViewBox().getWidth();
+            float height = model.getZoomedInViewBox().getHeight();
+            float width = model.getZoomedInViewBox().getWidth();
 
             float aspectRatio = mViewHero.getAspectRatio();      // make same aspect (square)
             // Width is recomputed from height so the zoomed view matches the hero panel's shape.

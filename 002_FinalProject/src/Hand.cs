@@ -26,7 +26,6 @@ namespace FinalProject
             // The circle is centred half the arm width below the pivot.
             Vector3 center = new Vector3(at.X, at.Y - radius, 0);
             Color handColor = new Color(238, 171, 121);
-            Color handColorBlack = new Color(0, 0, 0);
             UWB_PrimitiveCircle circle = new UWB_PrimitiveCircle();
 
             circle.setCenter(center);

@@ -605,7 +605,6 @@ namespace FinalProject
     {
       base.CollisionResponse(other, collisionPosition);
 
-      Model model = Program.getModel();
       switch (other.getSceneObjectType())
       {
         case eSceneObjectType.Deadly:

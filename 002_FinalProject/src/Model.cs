@@ -679,7 +679,6 @@ namespace FinalProject
                 return;
 
             bool hasCollided = false;
-            eLevelofDetail currentLOD = mDrawHelper.getLod();
             // Elapsed time is read once per frame so air loss, dive time and every move this frame
             // all use the same step size.
             TimeSpan elapsedTimeSpan = mClock.getTimeElapsed();

@@ -64,9 +64,9 @@ namespace FinalProject
             int dx = 0, dy = 0;
             this.hardwareToDevice(e.X, e.Y, ref dx, ref dy);
             float WX = 0, WY = 0;
-            this.DeviceToWorld((int)dx, (int)dy, ref WX, ref WY);
+            this.DeviceToWorld(dx, dy, ref WX, ref WY);
 
-            mousePosition_Device = new Vector3((float)dx, (float)dy, 0);
+            mousePosition_Device = new Vector3(dx, dy, 0);
 
             mousePosition_World = new Vector3(WX, WY, 0);
             return true;

@@ -154,11 +154,10 @@ namespace FinalProject
 				return;
 				
 			// create the tree nodes
-			UWB_SceneNode swNode = sceneNode as UWB_SceneNode;
-			TreeNode tnRoot = new TreeNode (swNode.getName());
-			tnRoot.Tag = swNode;
+			TreeNode tnRoot = new TreeNode (sceneNode.getName());
+			tnRoot.Tag = sceneNode;
 			_tvSceneNodeSelect.Nodes.Add (tnRoot);
-			refreshSceneNodeTreeViewHelper (ref tnRoot, swNode); 
+			refreshSceneNodeTreeViewHelper (ref tnRoot, sceneNode); 
 		}
 
 		private void refreshSceneNodeTreeViewHelper (ref TreeNode parentTreeNode, UWB_SceneNode currentSceneNode) {

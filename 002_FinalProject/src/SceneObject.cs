@@ -161,9 +161,7 @@ namespace FinalProject
                         Animation anim = getAnimation(a);
                         if (anim != null)
                         {
-                            // This calls getAnimation a second time, so the instance stored is not
-                            // the one that was null-checked above.
-                            mAnimations.Add(a, getAnimation(a));
+                            mAnimations.Add(a, anim);
                         }
                     }
                 }

@@ -326,7 +326,6 @@ namespace FinalProject
         private void onSellButtonCreated(Button button, Item item)
         {
             button.Click += new EventHandler(onSellButtonClicked);
-            Random rand = new Random();
             // A Collectible is priced by its condition and level. Any other item gets a random
             // price between its MinPrice and MaxPrice.
             if (item is Collectible)

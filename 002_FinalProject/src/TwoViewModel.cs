@@ -229,7 +229,6 @@ namespace FinalProject
         /// </summary>
         public void drawZoomedViewBox()
         {
-            eLevelofDetail lod = mDrawHelper.getLod();
             mDrawHelper.initializeModelTransform();
             mDrawHelper.pushModelTransform();
             mDrawHelper.setFillMode(eFillMode.SOLID);

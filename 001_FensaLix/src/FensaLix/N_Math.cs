@@ -205,7 +205,7 @@ namespace FensaLix
         {
             // Passing X before Y to Atan2 measures the angle from the +Y axis toward +X, and it is
             // then wrapped into 0..360.
-            double angle = N_Math.toDegrees(Math.Atan2((double)(p2.X - p1.X), (double)(p2.Y - p1.Y)));
+            double angle = N_Math.toDegrees(Math.Atan2(p2.X - p1.X, p2.Y - p1.Y));
 
             if (angle > 360)
             {

@@ -507,9 +507,7 @@ namespace FinalProject.UserControls
         else if (this._rbRotate.Checked)
         {
           UWBGL_XNA_Lib13.UWB_XFormInfo xform = mSceneNode.getXFormInfo();
-          float rotateInDegree = xform.getRotationInDegrees();
-
-          rotateInDegree = (float)value;
+          float rotateInDegree = (float)value;
 
           xform.setRotationDegrees(rotateInDegree);
           mSceneNode.setXFormInfo(xform);

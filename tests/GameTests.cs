@@ -106,7 +106,7 @@ namespace Tests
         public static SpearGun NewSpearGun() { return new SpearGun(new Vector3(3.5f, -7, 0), 10, true); }
     }
 
-    public class GameJobTests : IDisposable
+    public class GamePlayTests : IDisposable
     {
         public void Dispose()
         {
